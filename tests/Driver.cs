@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -44,6 +45,14 @@ namespace PreverifyAndJam.Tests
             timer.Start();
             Form = new FormMain();
             Form.Show();
+        }
+
+        // 試験ごとの作業フォルダ
+        public static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
         }
 
         public T Get<T>(string control)

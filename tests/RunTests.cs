@@ -15,14 +15,13 @@ namespace PreverifyAndJam.Tests
         private const string ClassPath = "/doja/classes.zip:/doja/doja_classes.zip";
         private static readonly string[] JamLines = { "AppName = Test", "AppSize = 1", "AppClass = Main" };
 
-        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string dir = Driver.NewDir();
         private readonly string jam, jar;
 
         public RunTests()
         {
             jam = Path.Combine(dir, "app.jam");
             jar = Path.Combine(dir, "app.jar");
-            Directory.CreateDirectory(dir);
             File.WriteAllLines(jam, JamLines);
             using (ZipArchive zip = ZipFile.Open(jar, ZipArchiveMode.Create))
             {
@@ -31,6 +30,7 @@ namespace PreverifyAndJam.Tests
             }
         }
 
+        // stubs/を探し、cmd.exeが見つかるようにこのプロセスのPATHの先頭に置く
         private static string FindStubs()
         {
             string d = AppDomain.CurrentDomain.BaseDirectory;
@@ -82,8 +82,7 @@ namespace PreverifyAndJam.Tests
         public void ChecksBeforeWorkLeaveFilesUntouched()
         {
             byte[] jarBytes = File.ReadAllBytes(jar);
-            string lone = Path.Combine(dir, "lone", "lone.jam");
-            Directory.CreateDirectory(Path.GetDirectoryName(lone));
+            string lone = Path.Combine(Driver.NewDir(), "lone.jam");
             File.WriteAllLines(lone, JamLines);
             string gone = Path.Combine(dir, "gone", "preverify.exe");
 

@@ -7,13 +7,6 @@ namespace PreverifyAndJam.Tests
 {
     public class SettingTests
     {
-        private static string NewDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         private static string[] Items(Driver d)
         {
             return d.Get<ComboBox>("comboBoxPreverify").Items.Cast<string>().ToArray();
@@ -35,7 +28,7 @@ namespace PreverifyAndJam.Tests
         [Fact]
         public void ChooseAppliOrCancel()
         {
-            string jam = Path.Combine(NewDir(), "app.jam");
+            string jam = Path.Combine(Driver.NewDir(), "app.jam");
             File.WriteAllText(jam, "AppSize = 1\n");
             using (Driver d = new Driver("", 0))
             {
@@ -53,8 +46,8 @@ namespace PreverifyAndJam.Tests
         [Fact]
         public void AppendPreverifyOnceEach()
         {
-            string first = Path.Combine(NewDir(), "preverify.exe");
-            string second = Path.Combine(NewDir(), "preverify.exe");
+            string first = Path.Combine(Driver.NewDir(), "preverify.exe");
+            string second = Path.Combine(Driver.NewDir(), "preverify.exe");
             File.WriteAllText(first, "");
             File.WriteAllText(second, "");
             using (Driver d = new Driver("", 0))
