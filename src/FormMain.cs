@@ -76,7 +76,7 @@ namespace PreverifyAndJam
 
         private void buttonDelete_Click(object sender, EventArgs e)
         {
-            if (comboBoxPreverify.Items.Count != 0)
+            if (comboBoxPreverify.SelectedIndex > -1)
             {
                 String li = comboBoxPreverify.SelectedItem.ToString();
                 AppliSetting.ins.SlectedPreverify = comboBoxPreverify.SelectedIndex;

@@ -102,6 +102,15 @@ namespace PreverifyAndJam.Tests
                 Assert.Equal("", d.Get<TextBox>("textBoxClassPath").Text);
                 d.Click("buttonDelete_Click");
                 Assert.Equal("|登録されていません", d.Messages.Last());
+
+                // 追加の直後は何も選択されていない
+                string added = Path.Combine(Driver.NewDir(), "preverify.exe");
+                File.WriteAllText(added, "");
+                d.Files.Enqueue(added);
+                d.Click("buttonApend_Click");
+                d.Click("buttonDelete_Click");
+                Assert.Equal("|登録されていません", d.Messages.Last());
+                Assert.Equal(new[] { added }, Items(d));
             }
         }
     }
