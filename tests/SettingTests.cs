@@ -106,10 +106,11 @@ namespace PreverifyAndJam.Tests
                 // 追加の直後は何も選択されていない
                 string added = Path.Combine(Driver.NewDir(), "preverify.exe");
                 File.WriteAllText(added, "");
+                d.Messages.Clear();
                 d.Files.Enqueue(added);
                 d.Click("buttonApend_Click");
                 d.Click("buttonDelete_Click");
-                Assert.Equal("|登録されていません", d.Messages.Last());
+                Assert.Equal(new[] { "|登録されていません" }, d.Messages);
                 Assert.Equal(new[] { added }, Items(d));
             }
         }
