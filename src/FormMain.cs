@@ -125,7 +125,6 @@ namespace PreverifyAndJam
                 return;
             }
             fileAppli = textBoxAppli.Text;
-            string directoryName = Path.GetDirectoryName(fileAppli);
             fileJar = Path.ChangeExtension(fileAppli, "jar");
             if (!System.IO.File.Exists(fileJar))
             {
